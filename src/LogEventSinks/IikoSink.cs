@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Serilog.Core;
 using Serilog.Events;
 
@@ -16,7 +17,7 @@ namespace Plugin.Extension.LogEventSinks
         public void Emit(LogEvent logEvent)
         {
             // Rendering happens once per event, before the level is known.
-            string message = logEvent.RenderMessage(this._formatProvider);
+            string message = logEvent.RenderMessage(this._formatProvider ?? CultureInfo.CurrentCulture);
 
             // Exception-bearing errors are checked first so the exception reaches the host log;
             // the plain error branch below would drop it.
