@@ -36,9 +36,10 @@ namespace Plugin.Extension.Tests
         {
             var exception = new InvalidOperationException("boom");
             AssertLogged("ERROR: failed" + Environment.NewLine + exception, null, l => l.Error(exception, "failed"));
+            AssertLogged("ERROR: crashed" + Environment.NewLine + exception, null, l => l.Fatal(exception, "crashed"));
             AssertLogged("ERROR: failed", null, l => l.Error("failed"));
             AssertLogged("INFO: done", null, l => l.Information("done"));
-            foreach (var level in new[] { LogEventLevel.Verbose, LogEventLevel.Debug, LogEventLevel.Warning, LogEventLevel.Fatal })
+            foreach (var level in new[] { LogEventLevel.Verbose, LogEventLevel.Debug, LogEventLevel.Warning })
             {
                 AssertLogged("WARN: note", null, l => l.Write(level, "note"));
             }

@@ -19,15 +19,15 @@ namespace Plugin.Extension.LogEventSinks
             // Rendering happens once per event, before the level is known.
             string message = logEvent.RenderMessage(this._formatProvider ?? CultureInfo.CurrentCulture);
 
-            // Exception-bearing errors are checked first so the exception reaches the host log;
-            // the plain error branch below would drop it.
-            if (logEvent.Level == LogEventLevel.Error && logEvent.Exception != null)
+            // Exception-bearing errors (Fatal included) are checked first so the exception reaches
+            // the host log; the plain error branch below would drop it.
+            if (logEvent.Level >= LogEventLevel.Error && logEvent.Exception != null)
             {
                 Resto.Front.Api.PluginContext.Log.Error(message, logEvent.Exception);
                 return;
             }
 
-            if (logEvent.Level == LogEventLevel.Error)
+            if (logEvent.Level >= LogEventLevel.Error)
             {
                 Resto.Front.Api.PluginContext.Log.Error(message);
                 return;
@@ -39,7 +39,7 @@ namespace Plugin.Extension.LogEventSinks
                 return;
             }
 
-            // Anything not Error or Information, including Fatal, Debug and Verbose, is written as
+            // Anything not Error, Fatal or Information, including Debug and Verbose, is written as
             // a warning.
             Resto.Front.Api.PluginContext.Log.Warn(message);
         }
